@@ -1,5 +1,10 @@
+using System;
+using System.Reflection;
+using System.Xml;
+
 namespace Update
 {
+    public delegate void UpdateState(bool isDownload, string downUrl);
     /// <summary>
     /// Holds the file to check and the product name; UpdateFinish is raised for the host
     /// application when a check ends.
@@ -35,5 +40,20 @@ namespace Update
         /// 更新状态改变事件
         /// </summary>
         public event UpdateState UpdateFinish;
+        public void CheckUpdate()
+        {
+            isDownload = false;
+            m_DownUrl = null;
+            XmlDocument doc = new XmlDocument();
+            doc.Load(updateUrl);
+            foreach (XmlElement soft in doc.GetElementsByTagName("Soft"))
+                if (soft.GetAttribute("Name") == m_SoftName)
+                {
+                    fileVersion = soft.GetAttribute("Version");
+                    m_DownUrl = soft.GetAttribute("DownUrl");
+                    isDownload = new Version(fileVersion) > AssemblyName.GetAssemblyName(m_LoadFile).Version;
+                }
+            UpdateFinish?.Invoke(isDownload, m_DownUrl);
+        }
     }
 }
